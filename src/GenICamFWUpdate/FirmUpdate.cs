@@ -111,12 +111,12 @@ namespace GenICamFWUpdate
         }
 
         /// <summary>
-        /// Off stops an active log. Any other level sets the library level and starts the log only
+        /// None stops an active log. Any other level sets the library level and starts the log only
         /// once. Nothing happens when there is no log file name.
         /// </summary>
         public void SetLogLevel(LogLevel level)
         {
-            if (level == LogLevel.Off)
+            if (level == LogLevel.None)
             {
                 if (logActive)
                 {
