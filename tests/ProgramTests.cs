@@ -61,10 +61,10 @@ namespace Tests
         [Fact]
         public void SearchCameraListsTheCamerasAndOneThatFailedStandsInRed()
         {
-            using (var app = new App(s => s.TransportFile = App.Producer))
+            using (var app = new App())
             {
-                app.Until(() => app.Form.Model.Devices.Count == 4);
-                App.UI(() => app.Form.Model.Devices.Clear());
+                App.UI(() => app.Form.MainPanel.OpenTransport(App.Producer));
+                Assert.Empty(app.Rows("gridDevice", ModelName));
                 app.Click("btnSearchCamera");
                 app.Until(() => app.Rows("gridDevice", ModelName).Length == 4 && app.Find<Label>("labStatus").Text == "Ready");
                 var rows = app.Rows("gridDevice", ModelName, "Status", "locationDataGridViewTextBoxColumn", Serial, "UserDefinedName", "Version");

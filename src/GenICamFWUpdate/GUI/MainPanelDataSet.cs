@@ -42,10 +42,7 @@ namespace GenICamFWUpdate.GUI
             public DeviceTableRow AddDeviceTableRow(int Index, string ModelName, string Status, string Version, string SerialNumber,
                 string UserDefinedName, string Location, string UpdateFile, string VersionTo, object Data)
             {
-                var row = (DeviceTableRow)NewRow();
-                row.ItemArray = new object[] { Index, ModelName, Status, Version, SerialNumber, UserDefinedName, Location, UpdateFile, VersionTo, Data };
-                Rows.Add(row);
-                return row;
+                return (DeviceTableRow)Rows.Add(Index, ModelName, Status, Version, SerialNumber, UserDefinedName, Location, UpdateFile, VersionTo, Data);
             }
 
             protected override Type GetRowType() { return typeof(DeviceTableRow); }
@@ -74,10 +71,7 @@ namespace GenICamFWUpdate.GUI
             public FileTableRow AddFileTableRow(int Index, string Selected, string Filename, string Version, string Description,
                 string ReleaseNotesURL, bool Visible, object Data)
             {
-                var row = (FileTableRow)NewRow();
-                row.ItemArray = new object[] { Index, Selected, Filename, Version, Description, ReleaseNotesURL, Visible, Data };
-                Rows.Add(row);
-                return row;
+                return (FileTableRow)Rows.Add(Index, Selected, Filename, Version, Description, ReleaseNotesURL, Visible, Data);
             }
 
             protected override Type GetRowType() { return typeof(FileTableRow); }
