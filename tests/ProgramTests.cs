@@ -92,7 +92,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AbortStopsTheScan()
+        public async System.Threading.Tasks.Task AbortStopsTheScan()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             for (int d = 0; d < 100; d++)
@@ -108,7 +108,7 @@ namespace Tests
                 var scan = App.UI(() => app.Form.MainPanel.SearchUpdateFiles(dir));
                 Assert.True(app.Find<Button>("btnAbort").Visible);
                 app.Click("btnAbort");
-                scan.Wait();
+                await scan;
                 Assert.InRange(app.Get(f => f.Model.UpdateFiles.Count), 0, 499);
                 Assert.False(app.Find<Button>("btnAbort").Visible);
             }

@@ -1,11 +1,9 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using GenICamFWUpdate;
 using GenICamFWUpdate.Properties;
-using Xunit;
 
 namespace Tests
 {
