@@ -78,6 +78,7 @@ namespace GenICamFWUpdate
             });
 
             form.ShowStatusFormat("Update finished ({0} / {1} cameras)", done, total);
+            form.ShowPercent(done * 100 / total);
         }
 
         /// <summary> カメラの進捗表示 </summary>
