@@ -19,6 +19,7 @@ namespace Tests
         static Control marshal;
         static string[] answer;
         static int dialogs;
+        static readonly System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();
 
         static App()
         {
@@ -35,7 +36,8 @@ namespace Tests
                     foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         var button = buttons(dialog).FirstOrDefault(b => answer.Contains(b.Text));
-                        if (button != null)
+                        // A dialog is answered once; it may stay open for another tick.
+                        if (button != null && answered.Add(dialog))
                         {
                             dialogs++;
                             button.PerformClick();

@@ -127,11 +127,15 @@ namespace GenICamFWUpdate
             onUIThread(() => btnAbort.Visible = false);
         }
 
+        /// <summary>
+        /// A worker waits until the UI thread has shown it, so nothing it shows lands after what
+        /// DoBackground shows at the end.
+        /// </summary>
         private void onUIThread(Action action)
         {
             if (InvokeRequired)
             {
-                BeginInvoke(action);
+                Invoke(action);
             }
             else
             {

@@ -67,7 +67,7 @@ namespace GenICamFWUpdate
                 model.ExecUpdate((dev, type, text, ms) =>
                 {
                     dev.RemainTime = ms;
-                    BeginInvoke((Action)(() => showProgress(dev, type, text)));
+                    Invoke((Action)(() => showProgress(dev, type, text)));
                     if (type == FWUpdateCallbackType.Success || type == FWUpdateCallbackType.Error)
                     {
                         int n = Interlocked.Increment(ref done);
