@@ -15,13 +15,6 @@ namespace Tests
         const string ModelName = "modelNameDataGridViewTextBoxColumn", Serial = "serialNumberDataGridViewTextBoxColumn",
             VersionTo = "dataGridViewTextBoxColumn1", FileName = "filenameDataGridViewTextBoxColumn", FileVersion = "versionDataGridViewTextBoxColumn1";
 
-        static string tempCopy(string file)
-        {
-            string copy = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + Path.GetExtension(file));
-            File.Copy(file, copy);
-            return copy;
-        }
-
         [Fact]
         public void StartRestoresSavedProducerCamerasAndFiles()
         {
@@ -234,7 +227,7 @@ namespace Tests
         [Fact]
         public void ExecuteUpdateUpdatesTheListedCamerasAndLeadsBackToTheNewVersions()
         {
-            using (var app = App.Loaded(tempCopy(App.Producer)))
+            using (var app = App.Loaded(Samples.TempCopy(App.Producer)))
             {
                 app.Select("gridDevice", 0);
                 app.SelectFile("1.2.0");
@@ -261,7 +254,7 @@ namespace Tests
         [Fact]
         public void UpdateThatFailsShowsErrorWhileTheOtherSucceeds()
         {
-            using (var app = App.Loaded(tempCopy(App.Producer)))
+            using (var app = App.Loaded(Samples.TempCopy(App.Producer)))
             {
                 app.Select("gridDevice", 0, 1);
                 app.SelectFile("1.2.0");

@@ -16,6 +16,22 @@ namespace Tests
         public static readonly string Dir = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Samples).Assembly.Location), "../../../../stubs/samples"));
         public static readonly string Producer = Path.Combine(Dir, "producer.cti");
         public static readonly string Updates = Path.Combine(Dir, "updates");
+
+        /// <summary> A path named name in a new temporary folder. </summary>
+        public static string Temp(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "GenICamFWUpdate.Tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+
+        /// <summary> A copy of the file in a new temporary folder, for cameras whose updates no other test sees. </summary>
+        public static string TempCopy(string file)
+        {
+            string copy = Temp(Path.GetFileName(file));
+            File.Copy(file, copy);
+            return copy;
+        }
     }
 
     /// <summary> RalreRen's calls on the native stand-in and the sample producer (stubs/samples). </summary>
@@ -29,18 +45,11 @@ namespace Tests
             return face;
         }
 
-        static string temp(string name)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "RalreRenTests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return Path.Combine(dir, name);
-        }
-
         [Fact]
         public void LibLogsAtItsLevelWithItsAttributes()
         {
             Lib.Init();
-            string log = temp("lib.csv");
+            string log = Samples.Temp("lib.csv");
             Lib.SetLogAttr(LogAttr.Location, true);
             Lib.SetLogAttr(LogAttr.Timestamp, false);
             Lib.LogLevel = LogLevel.Error;
@@ -65,7 +74,7 @@ namespace Tests
         {
             string defaultDir = Lib.XMLCacheDir;
             Assert.NotEqual("", defaultDir);
-            string xml = temp("RC-100.xml");
+            string xml = Samples.Temp("RC-100.xml");
             Lib.XMLCacheDir = Path.GetDirectoryName(xml);
             Lib.XMLCacheEnable = true;
             try
@@ -125,7 +134,7 @@ namespace Tests
             foreach (var text in new[] { "[Interface]\n", "[Producer]\nTLType = U3V\n[Camera]\nModelName = X\n",
                 "[Producer]\n[Interface]\n[Camera]\nFeature = Width Integer RW 1\n", "[Producer]\nno equals sign\n" })
             {
-                string file = temp("bad.cti");
+                string file = Samples.Temp("bad.cti");
                 File.WriteAllText(file, text);
                 using (var tl = new Transport(file, out r)) { Assert.Equal(Result.InvalidFile, r); }
             }
@@ -257,8 +266,7 @@ namespace Tests
         [Fact]
         public void UpdateFileUpdatesTheCameraItFitsWithProgress()
         {
-            string producer = temp("producer.cti");
-            File.Copy(Samples.Producer, producer);
+            string producer = Samples.TempCopy(Samples.Producer);
             Result r;
             using (var list = new FWUpdaterList(Path.Combine(Samples.Updates, "Ralre_1.2.0_2.2.0.guf")))
             using (var updater = list.MoveUpdater(0))
