@@ -346,7 +346,7 @@ namespace GenICamFWUpdate
             {
                 if (dirCallback != null) 
                 {
-                    string rel = baseURI.MakeRelativeUri(new Uri(subdir)).ToString();
+                    string rel = Uri.UnescapeDataString(baseURI.MakeRelativeUri(new Uri(subdir)).ToString());
                     if (!dirCallback(rel)) { return; }
                 }
                 try
@@ -370,7 +370,7 @@ namespace GenICamFWUpdate
                                     // Index equals the position in the list because it is taken
                                     // and the entry added under the same lock. TargetMap relies on
                                     // this.
-                                    var info = new UpdateFileInfo(list.Count, updater, baseURI.MakeRelativeUri(new Uri(f)).ToString());
+                                    var info = new UpdateFileInfo(list.Count, updater, Uri.UnescapeDataString(baseURI.MakeRelativeUri(new Uri(f)).ToString()));
                                     list.Add(info);
                                     if (fileCallback != null)
                                     {

@@ -94,7 +94,7 @@ namespace RalreRen
         [DllImport(DLLName)]
         public static extern /*const char**/IntPtr JCL_Transport_GetDisplayName(/*JCL_Transport**/IntPtr hdl);
         [DllImport(DLLName)]
-        public static extern int /*int8_t*/
+        public static extern sbyte /*int8_t*/
         JCL_Transport_GetCharEncoding(/*JCL_Transport**/IntPtr JCL_hdl);
         [DllImport(DLLName)]
         public static extern uint /*uint32_t*/
