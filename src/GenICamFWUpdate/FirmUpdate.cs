@@ -74,11 +74,10 @@ namespace GenICamFWUpdate
         public FirmUpdate(LogLevel logLevel)
         {
             // Set minthreads vaue
-            int min1, min2;
-            // The out arguments are swapped by name: min2 gets the worker minimum and min1 the
-            // completion port minimum, which is kept unchanged.
-            ThreadPool.GetMinThreads(out min2, out min1);
-            ThreadPool.SetMinThreads(numThreads, min1);
+            int minWorkerThreads, minCompletionPortThreads;
+            // The completion port minimum is kept unchanged.
+            ThreadPool.GetMinThreads(out minWorkerThreads, out minCompletionPortThreads);
+            ThreadPool.SetMinThreads(numThreads, minCompletionPortThreads);
 
             // Log settings
             try
