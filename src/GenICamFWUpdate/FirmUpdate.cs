@@ -486,16 +486,15 @@ namespace GenICamFWUpdate
                 var updateFile = dev.SelectedUpdateFile;
                 if (updateFile != null)
                 {
-                    var info = dev;    // close
                     taskList.Add(Task.Run(() =>
                     {
                         // The device handle is released before flashing, because the updater works
                         // through the interface and device index instead. After this, IsOpened on
                         // this DeviceInfo no longer reflects the camera.
-                        info.Device.Dispose();
-                        updateFile.Updater.ExecUpdate(info.Interface, info.DeviceIndex, (type, text, ms) =>
+                        dev.Device.Dispose();
+                        updateFile.Updater.ExecUpdate(dev.Interface, dev.DeviceIndex, (type, text, ms) =>
                         {
-                            callback(info, type, text, ms);
+                            callback(dev, type, text, ms);
                         });
                     }));
                     if (taskList.Count >= numThreads)
