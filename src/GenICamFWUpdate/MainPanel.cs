@@ -59,8 +59,7 @@ namespace GenICamFWUpdate
         /// <summary>Transport Layerオープン</summary>
         public void OpenTransport(string filename)
         {
-            var r = RalreRen.Result.OK;
-            r = model.OpenTransport(filename);
+            var r = model.OpenTransport(filename);
             if (r == RalreRen.Result.OK)
             {
                 labTLProd.Text = string.Format("TransportLayer = {0} : {1}", model.TLType, model.TLDisplayName);
