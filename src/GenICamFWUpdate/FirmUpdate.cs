@@ -594,7 +594,7 @@ namespace GenICamFWUpdate
             DisplayName = displayName;
             Version = Updater.GetInfo("Version");
             Description = Updater.GetInfo("Description").Replace("\n", "\r\n");
-            ReleasaeNotes = Updater.GetInfo("ReleaseNotes").Replace("\n", "\r\n");
+            ReleaseNotes = Updater.GetInfo("ReleaseNotes").Replace("\n", "\r\n");
             ReleaseNotesURL = Updater.GetInfo("ReleaseNotesURL");
         }
 
@@ -603,7 +603,7 @@ namespace GenICamFWUpdate
         public string DisplayName { get; private set; }
         public string Version { get; private set; }
         public string Description { get; private set; }
-        public string ReleasaeNotes { get; private set; }
+        public string ReleaseNotes { get; private set; }
         public string ReleaseNotesURL { get; private set; }
         public int CompareTo(object obj)
         {

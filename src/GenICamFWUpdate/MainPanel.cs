@@ -143,7 +143,7 @@ namespace GenICamFWUpdate
         {
             if (selectedUpdateFile != null)
             {
-                txtReleaseNotes.Text = selectedUpdateFile.ReleasaeNotes;
+                txtReleaseNotes.Text = selectedUpdateFile.ReleaseNotes;
             }
             else
             {
